@@ -20,6 +20,7 @@ Example Jordan: 555-010-0002
 Demo Casey: 555-010-0003
 UNREGISTERED COPY</RenderReportResult>'
 check "bookPriceList lists the three customers and ends unregistered" '[[ $report == *"$expected"* ]]'
+check "a second request lists each customer once" '[ "$(call bookPriceList)" = "$report" ]'
 fault=$(call noSuchReport)
 check "an unknown report gets a fault that names it and no rows" \
     '[[ $fault == *"Unknown report: noSuchReport"* && $fault != *Sample* ]]'

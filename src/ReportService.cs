@@ -29,12 +29,12 @@ namespace SilverlightDemo_SL4.Web
 
         protected override void OnLoadData(IDictionary<string, object> parameters, string reportName, ReportSlot reportSlot)
         {
+            this.dataTable1.Rows.Clear();
+
             // The base hook runs before the rows are added, so anything it loads comes first and
             // these three rows follow.
             base.OnLoadData(parameters, reportName, reportSlot);
 
-            // Rows are appended on every load without clearing the table, so a second load on the
-            // same instance shows each sample customer twice or more.
             DataRow newRow = this.dataTable1.NewRow();
             newRow["Name"] = "Sample Alex";
             newRow["Phone"] = "555-010-0001";
