@@ -65,8 +65,8 @@ namespace SilverlightDemo_SL4.Web
             this.dataColumn1 = new DataColumn();
             this.dataColumn2 = new DataColumn();
             this.inlineReportSlot1 = new InlineReportSlot(this.components);
-            ((ISupportInitialize)this.dataSet1).BeginInit();
-            ((ISupportInitialize)this.dataTable1).BeginInit();
+            this.dataSet1.BeginInit();
+            this.dataTable1.BeginInit();
             this.reportManager1.DataSources = new ObjectPointerCollection(new string[] {
             "CustomersDataSet"}, new object[] {
             this.dataSet1});
@@ -85,8 +85,8 @@ namespace SilverlightDemo_SL4.Web
             this.inlineReportSlot1.DocumentStream = resources.GetString("inlineReportSlot1.DocumentStream");
             this.inlineReportSlot1.ReportName = "bookPriceList";
             this.ReportManager = this.reportManager1;
-            ((ISupportInitialize)this.dataSet1).EndInit();
-            ((ISupportInitialize)this.dataTable1).EndInit();
+            this.dataSet1.EndInit();
+            this.dataTable1.EndInit();
         }
     }
 }
